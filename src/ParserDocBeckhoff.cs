@@ -188,7 +188,8 @@ namespace WindowsFormsApplication1
                     // but none are stored.
                     if (childList.Count < 300)
                     {
-                        channel[i].setCurrentVariables(childList.Count);
+                        // The index of the last variable, which calculateSize and the form read.
+                        channel[i].setCurrentVariables(childList.Count - 1);
                         channel[i].setVariablesList(childList.Count);
                         for (int j = 0; j < childList.Count; j++)
                         {
@@ -200,9 +201,9 @@ namespace WindowsFormsApplication1
                             // Only the text before the first '%' is kept as the name; a name
                             // without '%' is kept whole.
                             removePercent = nod3["name"].InnerText.Split('%');              /*to remove '%' from the name of the variable and split string in 2 parts*/
-                            channel[i].getarrVar(j).setLcIdEnglish(removePercent[0]);      /*set the name of the variable to the first string*/
+                            channel[i].getarrVar(j).setName(removePercent[0]);      /*set the name of the variable to the first string*/
                             channel[i].getarrVar(j).setInOut(Convert.ToInt16(nod3["inOut"].InnerText));
-                            channel[i].getarrVar(j).setOffs(Convert.ToInt16(nod3["offs"].InnerText));
+                            channel[i].getarrVar(j).setOffset(Convert.ToInt16(nod3["offs"].InnerText));
                             channel[i].getarrVar(j).setSize(Convert.ToInt16(nod3["size"].InnerText));
                             channel[i].getarrVar(j).setType(nod3["type"].InnerText);
                             if (!(arrayValues == null))

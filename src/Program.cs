@@ -116,7 +116,7 @@ namespace WindowsFormsApplication1
     class Channel
     {
         int id, sizeIn, sizeOut;
-        Variable[] arrVar;
+        VariableType[] arrVar;
         int nCurrentVariables, nVariablesList;
         string LcIdEnglish = " ", LcIdDeutch = " ";
         bool language, isVariable;
@@ -124,16 +124,16 @@ namespace WindowsFormsApplication1
         {
             // Every slot is filled up front so getarrVar never returns null for indexes 0..299.
             // This is the same count as NUMBER_VARIABLES; keep the two equal.
-            arrVar = new Variable[300];
+            arrVar = new VariableType[300];
             for (int k = 0; k < 300; k++)
             {
-                arrVar[k] = new Variable();
+                arrVar[k] = new VariableType();
             }
         }
         /// <summary>
         /// No bounds check: indexes outside 0..299 throw.
         /// </summary>
-        public Variable getarrVar(int index)
+        public VariableType getarrVar(int index)
         {
             return arrVar[index];
         }
@@ -260,7 +260,7 @@ namespace WindowsFormsApplication1
                     varDim = getCurrentVariables() + 1;
                     for (int l = varDim; l < varDim + diff; l++)
                     {
-                        arrVar[l].setLcIdEnglish("");
+                        arrVar[l].setName("");
                         arrVar[l].setInOut(0);
                         arrVar[l].setSize(16);
                         // Moving the last-used index per filler keeps the next block of fillers
@@ -281,7 +281,7 @@ namespace WindowsFormsApplication1
                     varDim = getCurrentVariables() + 1;
                     for (int l = varDim; l < varDim + diff; l++)
                     {
-                        arrVar[l].setLcIdEnglish("");
+                        arrVar[l].setName("");
                         arrVar[l].setInOut(1);
                         arrVar[l].setSize(16);
                         setCurrentVariables(l);

@@ -274,9 +274,8 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
-        /// The end word ends up as the last word walked, one word per channel when the size is
-        /// under 16 bits, otherwise sizeIn/16 words per channel; a remainder above a full word is
-        /// not walked here.
+        /// The end word ends up as the last word walked: whole words per channel, rounded up as in
+        /// ProcessImageComplexIO.
         /// </summary>
         private void PrintProcessDataComplexInput(int index)
         {
@@ -284,7 +283,7 @@ namespace WindowsFormsApplication1
 
             for (int i = 0; i < Modules[index].getnCntChannel(); i++)
             {
-                int interval = Modules[index].getnSizeIn() / 16;
+                int interval = (Modules[index].getnSizeIn() + 15) / 16;
                 if (interval == 0)
                 {
                     Modules[index].setpEndMemoryInput(ProcessImageInputTemp);
@@ -307,7 +306,7 @@ namespace WindowsFormsApplication1
             int ProcessImageOutputTemp = Modules[index].getpStartMemoryOutput();
             for (int i = 0; i < Modules[index].getnCntChannel(); i++)
             {
-                int interval = Modules[index].getnSizeOut() / 16;
+                int interval = (Modules[index].getnSizeOut() + 15) / 16;
                 if (interval == 0)
                 {
                     Modules[index].setpEndMemoryOutput(ProcessImageOutputTemp);
@@ -409,10 +408,44 @@ namespace WindowsFormsApplication1
             }
         }
         
+        /// <summary>
+        /// One line per listed terminal in list order with its input and output start and end
+        /// (word, and bit for a digital terminal), its stored variables under it, and last the
+        /// process image sizes in words.
+        /// </summary>
         public string PrintTerminalReport()
         {
             string outputString="";
+            for (int i = 0; i < 120; i++)
+            {
+                if (Modules[i].getisList() == true)
+                {
+                    outputString += Modules[i].getTerminalNumberList() + " " + Modules[i].getabbrName() + " " + Modules[i].getName() + "\r\n";
+                    if (Modules[i].getnSizeIn() > 0)
+                        outputString += "  Input: " + PrintAddress(i, Modules[i].getpStartMemoryInput(), Modules[i].getpStartMemoryInputBit())
+                            + " - " + PrintAddress(i, Modules[i].getpEndMemoryInput(), Modules[i].getpEndMemoryInputBit()) + "\r\n";
+                    if (Modules[i].getnSizeOut() > 0)
+                        outputString += "  Output: " + PrintAddress(i, Modules[i].getpStartMemoryOutput(), Modules[i].getpStartMemoryOutputBit())
+                            + " - " + PrintAddress(i, Modules[i].getpEndMemoryOutput(), Modules[i].getpEndMemoryOutputBit()) + "\r\n";
+                    for (int k = 0; k <= Modules[i].getNumVar(); k++)
+                    {
+                        VariableType var = Modules[i].getarrVar(k);
+                        outputString += "    " + var.getName() + (var.getInOut() == 0 ? " in " : " out ") + var.getSize() + " bit";
+                        if (var.getisArray() == true)
+                            outputString += " " + var.getstartIndex() + ".." + var.getendIndex();
+                        outputString += "\r\n";
+                    }
+                }
+            }
+            outputString += "Process image: input " + getProcessImageInput() + " words, output " + getProcessImageOutput() + " words\r\n";
             return outputString;
+        }
+
+        private string PrintAddress(int index, int word, int bit)
+        {
+            if (Modules[index].getisDigital() == 1)
+                return "word " + word + " bit " + bit;
+            return "word " + word;
         }
     }
 }

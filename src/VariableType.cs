@@ -15,6 +15,7 @@ namespace WindowsFormsApplication1
         private bool isArray;
         private int startIndex;
         private int endIndex;
+        private string Type;
         /// <summary>
         /// Stays false until setIsConfigured is called, because the reset path in Report never sets
         /// it.
@@ -68,6 +69,11 @@ namespace WindowsFormsApplication1
         public void setName(String Name)
         {
             this.Name = Name;
+        }
+
+        public void setType(string Type)
+        {
+            this.Type = Type;
         }
 
         public void setInOut(int InOut)
