@@ -275,7 +275,8 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// The end word ends up as the last word walked: whole words per channel, rounded up as in
-        /// ProcessImageComplexIO.
+        /// ProcessImageComplexIO. Both walks are called only for a size above 0, so a channel
+        /// always takes at least one word.
         /// </summary>
         private void PrintProcessDataComplexInput(int index)
         {
@@ -284,20 +285,11 @@ namespace WindowsFormsApplication1
             for (int i = 0; i < Modules[index].getnCntChannel(); i++)
             {
                 int interval = (Modules[index].getnSizeIn() + 15) / 16;
-                if (interval == 0)
+                for (int j = 0; j < interval; j++)
                 {
                     Modules[index].setpEndMemoryInput(ProcessImageInputTemp);
                     ProcessImageInputTemp++;
                 }
-                else
-                {
-
-                    for (int j = 0; j < interval; j++)
-                    {
-                        Modules[index].setpEndMemoryInput(ProcessImageInputTemp);
-                        ProcessImageInputTemp++;
-                    }
-                }                   
             }
         }
 
@@ -307,19 +299,11 @@ namespace WindowsFormsApplication1
             for (int i = 0; i < Modules[index].getnCntChannel(); i++)
             {
                 int interval = (Modules[index].getnSizeOut() + 15) / 16;
-                if (interval == 0)
+                for (int j = 0; j < interval; j++)
                 {
                     Modules[index].setpEndMemoryOutput(ProcessImageOutputTemp);
                     ProcessImageOutputTemp++;
                 }
-                else
-                {
-                    for (int j = 0; j < interval; j++)
-                    {
-                        Modules[index].setpEndMemoryOutput(ProcessImageOutputTemp);
-                        ProcessImageOutputTemp++;
-                    }
-                }    
             }
 
         }
