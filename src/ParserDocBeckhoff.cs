@@ -98,14 +98,14 @@ namespace WindowsFormsApplication1
             catch(XmlException e)
             {
                 System.Windows.Forms.MessageBox.Show(e.ToString());
+                return 1;
             }
             catch(System.IO.IOException e)
             {
                 System.Windows.Forms.MessageBox.Show(e.ToString());
+                return 1;
             }
     
-            // After a caught XML or IO error this still returns 0, so the caller cannot tell a
-            // failed load from success by the result alone.
             return 0;
         }
 

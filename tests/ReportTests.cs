@@ -45,14 +45,14 @@ namespace WindowsFormsApplication1.Tests
             Report report = new Report();
             report.ResetModules();
             report.setBK9105Terminals("Digital A", "A", 0, 1, 4, 1, 1, 0, 0, 1, 0);
-            report.setBK9105Terminals("Complex", "C", 1, 0, 2, 1, 24, 16, 0, 1, 0);
+            report.setBK9105Terminals("Complex", "C", 1, 0, 2, 1, 24, 24, 0, 1, 0);
             report.setBK9105Terminals("Digital B", "B", 2, 1, 12, 1, 1, 1, 0, 1, 0);
             report.setBK9105Terminals("Digital D", "D", 3, 1, 2, 1, 1, 1, 0, 1, 0);
             report.ProcessImageIO();
             TerminalReport[] t = report.getTerminals();
 
-            // From word 2, 24 bits a channel take whole words: 2 channels in 4 words, 16 bits in 2.
-            Assert.Equal(new[] { 2, 5, 2, 3 }, new[] { t[1].getpStartMemoryInput(), t[1].getpEndMemoryInput(),
+            // From word 2, 24 bits a channel take whole words: 2 channels in 4 words on each side.
+            Assert.Equal(new[] { 2, 5, 2, 5 }, new[] { t[1].getpStartMemoryInput(), t[1].getpEndMemoryInput(),
                 t[1].getpStartMemoryOutput(), t[1].getpEndMemoryOutput() });
             // Digital inputs after them: A at bits 0..3, B ends exactly on bit 15, D starts the next word.
             Assert.Equal(new[] { 6, 0, 6, 3 }, new[] { t[0].getpStartMemoryInput(), t[0].getpStartMemoryInputBit(),
@@ -61,12 +61,12 @@ namespace WindowsFormsApplication1.Tests
                 t[2].getpEndMemoryInput(), t[2].getpEndMemoryInputBit() });
             Assert.Equal(new[] { 7, 0, 7, 1 }, new[] { t[3].getpStartMemoryInput(), t[3].getpStartMemoryInputBit(),
                 t[3].getpEndMemoryInput(), t[3].getpEndMemoryInputBit() });
-            // Digital outputs: B at word 4 bits 0..11, D at bits 12..13.
-            Assert.Equal(new[] { 4, 12, 4, 13 }, new[] { t[3].getpStartMemoryOutput(), t[3].getpStartMemoryOutputBit(),
+            // Digital outputs: B at word 6 bits 0..11, D at bits 12..13.
+            Assert.Equal(new[] { 6, 12, 6, 13 }, new[] { t[3].getpStartMemoryOutput(), t[3].getpStartMemoryOutputBit(),
                 t[3].getpEndMemoryOutput(), t[3].getpEndMemoryOutputBit() });
-            // Totals: 2 + 4 words + 18 bits in 2 words; 2 + 2 words + 14 bits in 1 word.
+            // Totals: 2 + 4 words + 18 bits in 2 words; 2 + 4 words + 14 bits in 1 word.
             Assert.Equal(8, report.getProcessImageInput());
-            Assert.Equal(5, report.getProcessImageOutput());
+            Assert.Equal(7, report.getProcessImageOutput());
         }
     }
 }
