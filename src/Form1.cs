@@ -35,7 +35,7 @@ namespace WindowsFormsApplication1
 
         private void buttonAdd_Click(object sender, EventArgs e)
         {
-            if (listBox1.SelectedIndex < 0 || listTerminals.Count >= 120)
+            if (listBox1.SelectedIndex < 0 || listTerminals.Count >= DIMARRAYTERMINAL.NUMBER_MAX_TERMINALS_IL)
                 return;
             Terminal term = parser.getSingleTerminal(listBox1.SelectedIndex);
             listTerminals.Add(term);

@@ -29,8 +29,8 @@ namespace WindowsFormsApplication1
         private int nCntTerminals;
         private int nCntChannels;  
         private XmlDocument doc;                //dom document
-        private Terminal[] terminal = new Terminal[1000];
-        private Channel[]  channel = new Channel[300];
+        private Terminal[] terminal = new Terminal[DIMARRAYTERMINAL.NUMBER_TERMINALS];
+        private Channel[]  channel = new Channel[DIMARRAYTERMINAL.NUMBER_CHANNELS];
 
         public Terminal[] getTerminals()
         {
@@ -116,7 +116,7 @@ namespace WindowsFormsApplication1
 
             // Counts of 1000 or more are refused before any array access, because the array holds
             // exactly 1000 entries.
-            if (nCntTerminals >= 1000)
+            if (nCntTerminals >= DIMARRAYTERMINAL.NUMBER_TERMINALS)
                 return 1;
 
             for (int i = 0; i < nCntTerminals; i++)
@@ -164,7 +164,7 @@ namespace WindowsFormsApplication1
             nCntChannels = nodeList.Count;
             // Here the error code is the channel count itself, so it is at least 300 when
             // returned.
-            if (nCntChannels >= 300)
+            if (nCntChannels >= DIMARRAYTERMINAL.NUMBER_CHANNELS)
                 return nCntChannels;
 
             for(int i =0; i<nCntChannels; i++)
@@ -186,7 +186,7 @@ namespace WindowsFormsApplication1
                     XmlNodeList childList = nod2["variables"].ChildNodes;
                     // With 300 or more variables, the channel stays flagged as having variables
                     // but none are stored.
-                    if (childList.Count < 300)
+                    if (childList.Count < DIMARRAYTERMINAL.NUMBER_VARIABLES)
                     {
                         // The index of the last variable, which calculateSize and the form read.
                         channel[i].setCurrentVariables(childList.Count - 1);

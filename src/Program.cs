@@ -123,9 +123,8 @@ namespace WindowsFormsApplication1
         public Channel()
         {
             // Every slot is filled up front so getarrVar never returns null for indexes 0..299.
-            // This is the same count as NUMBER_VARIABLES; keep the two equal.
-            arrVar = new VariableType[300];
-            for (int k = 0; k < 300; k++)
+            arrVar = new VariableType[DIMARRAYTERMINAL.NUMBER_VARIABLES];
+            for (int k = 0; k < DIMARRAYTERMINAL.NUMBER_VARIABLES; k++)
             {
                 arrVar[k] = new VariableType();
             }
@@ -457,10 +456,6 @@ namespace WindowsFormsApplication1
         public const int NUMBER_NODES = 1000;
         public const int NUMBER_BUTTON = 10;
         public const int NUMBER_TERMINALS = 1000;
-        /// <summary>
-        /// Channel allocates its variable array with a literal 300 rather than reading
-        /// NUMBER_VARIABLES.
-        /// </summary>
         public const int NUMBER_CHANNELS = 300;
         public const int NUMBER_VARIABLES = 300;
         public const int NUMBER_MAX_TERMINALS = 64;

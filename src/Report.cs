@@ -6,7 +6,7 @@ namespace WindowsFormsApplication1
         /// Fixed at 120 slots; every pass walks all of them and skips those whose isList flag is
         /// false.
         /// </summary>
-        private readonly TerminalReport[] Modules = new TerminalReport[120];
+        private readonly TerminalReport[] Modules = new TerminalReport[DIMARRAYTERMINAL.NUMBER_MAX_TERMINALS_IL];
         private int GlobalInputPointerWord;
         private int GlobalInputPointerBit;
         private int GlobalOutputPointerWord;
@@ -20,7 +20,7 @@ namespace WindowsFormsApplication1
         {
             arrVar = new VariableType();
 
-            for (int i = 0; i < (120); i++)
+            for (int i = 0; i < DIMARRAYTERMINAL.NUMBER_MAX_TERMINALS_IL; i++)
                 Modules[i] = new TerminalReport();
 
         }
@@ -48,7 +48,7 @@ namespace WindowsFormsApplication1
             GlobalOutputPointerWord = 0;
             GlobalInputPointerBit = 0;
             GlobalOutputPointerBit = 0;
-            for (int i = 0; i < (120); i++)
+            for (int i = 0; i < DIMARRAYTERMINAL.NUMBER_MAX_TERMINALS_IL; i++)
             {
                 Modules[i].setName("");
                 Modules[i].setabbrName("");
@@ -70,7 +70,7 @@ namespace WindowsFormsApplication1
                 Modules[i].setpStartMemoryOutputBit(0);
                 Modules[i].setpEndMemoryOutputBit(0);
                 Modules[i].setKbusConsuption(0);
-                for (int k = 0; k < 100; k++ )
+                for (int k = 0; k < DIMARRAYTERMINAL.NUM_VARIABLE_TYPE; k++ )
                 {
                     arrVar.setName("");
                     arrVar.setInOut(0);
@@ -147,7 +147,7 @@ namespace WindowsFormsApplication1
             ProcessImageDigitalIO();
             // The digital bit positions are assigned only after both totals are final, and they
             // start from the word pointers left by the complex pass.
-            for (int i = 0; i < 120; i++)
+            for (int i = 0; i < DIMARRAYTERMINAL.NUMBER_MAX_TERMINALS_IL; i++)
             {
                 if (Modules[i].getisList() == true)
                 {
@@ -175,7 +175,7 @@ namespace WindowsFormsApplication1
             int cntOutputSizeWords = 0;
             int i, intervalIn, intervalOut, remIn, remOut;
             
-            for (i = 0; i < 120; i++)
+            for (i = 0; i < DIMARRAYTERMINAL.NUMBER_MAX_TERMINALS_IL; i++)
             {
                 if (Modules[i].getisList() == true)
                 {
@@ -237,7 +237,7 @@ namespace WindowsFormsApplication1
             int cntOutputSizeBits = 0;
             int i, intervalIn, intervalOut, remIn, remOut;
             
-            for (i = 0; i < 120; i++)
+            for (i = 0; i < DIMARRAYTERMINAL.NUMBER_MAX_TERMINALS_IL; i++)
             {
                 if (Modules[i].getisList() == true)
                 {
@@ -400,7 +400,7 @@ namespace WindowsFormsApplication1
         public string PrintTerminalReport()
         {
             string outputString="";
-            for (int i = 0; i < 120; i++)
+            for (int i = 0; i < DIMARRAYTERMINAL.NUMBER_MAX_TERMINALS_IL; i++)
             {
                 if (Modules[i].getisList() == true)
                 {

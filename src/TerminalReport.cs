@@ -28,7 +28,7 @@ namespace WindowsFormsApplication1
         private int pStartMemoryOutputBit;
         private int pEndMemoryOutputBit;
         private int KbusConsuption;
-        private VariableType[] arrVar = new VariableType[100];
+        private VariableType[] arrVar = new VariableType[DIMARRAYTERMINAL.NUM_VARIABLE_TYPE];
 
         public string getName()
         {
