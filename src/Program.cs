@@ -144,7 +144,7 @@ namespace WindowsFormsApplication1
         {
             this.LcIdEnglish = LcIdEnglish;
         }
-        public string getdLcIdDeutch()
+        public string getLcIdDeutch()
         {
             return LcIdDeutch;
         }
@@ -344,7 +344,7 @@ namespace WindowsFormsApplication1
         {
             this.LcIdEnglish = LcIdEnglish;
         }
-        public string getdLcIdDeutch()
+        public string getLcIdDeutch()
         {
             return LcIdDeutch;
         }
@@ -433,7 +433,7 @@ namespace WindowsFormsApplication1
             term.setSubType(this.getSubType());
             term.setAbbreviation(this.getAbbreviation());
             term.setLcIdEnglish(this.getLcIdEnglish());
-            term.setLcIdDeutch(this.getdLcIdDeutch());
+            term.setLcIdDeutch(this.getLcIdDeutch());
             term.setBitTerm(this.getBitTerm());
             term.setGroupType(this.getGroupType());
             term.setChannelCount(this.getChannelCount());
