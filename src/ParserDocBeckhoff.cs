@@ -206,17 +206,14 @@ namespace WindowsFormsApplication1
                             channel[i].getarrVar(j).setOffset(Convert.ToInt16(nod3["offs"].InnerText));
                             channel[i].getarrVar(j).setSize(Convert.ToInt16(nod3["size"].InnerText));
                             channel[i].getarrVar(j).setType(nod3["type"].InnerText);
-                            if (!(arrayValues == null))
+                            if (arrayValues != null)
                             {
-                                int valueStart = 0, valueEnd = 0;
-                                string[] newString = new string[3];
-                                char findDot = '.';
                                 // An Array attribute such as "0..7" splits on each dot into "0",
                                 // "" and "7", so the bounds are parts 0 and 2; a single dot leaves
                                 // no part 2 and throws.
-                                newString = arrayValues.InnerText.Split(findDot);
-                                valueStart = Convert.ToInt16(newString[0]);
-                                valueEnd = Convert.ToInt16(newString[2]);
+                                string[] arrayParts = arrayValues.InnerText.Split('.');
+                                int valueStart = Convert.ToInt16(arrayParts[0]);
+                                int valueEnd = Convert.ToInt16(arrayParts[2]);
                                 channel[i].getarrVar(j).setisArray(true);
                                 channel[i].getarrVar(j).setstartIndex(valueStart);
                                 channel[i].getarrVar(j).setendIndex(valueEnd);

@@ -214,7 +214,7 @@ namespace WindowsFormsApplication1
         }
         public void calculateSize()
         {
-            int variableSizeIn = 0, variableSizeOut =0, diff = 0, appo, varDim, j;
+            int variableSizeIn = 0, variableSizeOut =0, diff = 0, varDim, j;
             // nCurrentVariables is the index of the last used entry, not a count, so the loop is
             // inclusive and entry 0 is always summed, even on a fresh channel. Entries whose InOut
             // is neither 0 nor 1 add to neither total.
@@ -251,7 +251,6 @@ namespace WindowsFormsApplication1
             if (variableSizeIn < getSizeIn())
             {
                 diff = (sizeIn - variableSizeIn) / 16;
-                appo = (sizeIn - variableSizeIn) % 16;
                 if (diff > 0)
                 {
                     // Fillers go right after the last used entry. The array holds 300 entries, so
@@ -274,7 +273,6 @@ namespace WindowsFormsApplication1
             if (variableSizeOut < getSizeOut())
             {
                 diff = (sizeOut - variableSizeOut) / 16;
-                appo = (sizeOut - variableSizeOut) % 16;
                 if (diff > 0)
                 {
                     varDim = getCurrentVariables() + 1;

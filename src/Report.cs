@@ -342,8 +342,6 @@ namespace WindowsFormsApplication1
                     else
                         GlobalInputPointerWord += interval;
                 }
-                else
-                    GlobalInputPointerWord += 0;
 
                 if (rem == 0)
                     GlobalInputPointerBit = 16;
@@ -379,8 +377,6 @@ namespace WindowsFormsApplication1
                     else
                         GlobalOutputPointerWord += interval;
                 }
-                else
-                    GlobalOutputPointerWord += 0;
 
                 if (rem == 0)
                     GlobalOutputPointerBit = 16;
